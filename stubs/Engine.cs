@@ -19,13 +19,12 @@ public class GameObject : Object {
 
     public bool activeSelf { get; private set; } = true;
 
-    public Component AddComponent(Type componentType) =>
+    public void AddComponent(Type componentType) =>
         Add((Component)Activator.CreateInstance(componentType));
 
-    internal Component Add(Component component) {
+    internal void Add(Component component) {
         component.gameObject = this;
         Components.Add(component);
-        return component;
     }
 
     public T GetComponent<T>() => Components.OfType<T>().FirstOrDefault();
@@ -35,8 +34,6 @@ public class GameObject : Object {
 
 public class Component : Object {
     public GameObject gameObject { get; internal set; }
-
-    public Transform transform => gameObject.transform;
 
     internal Component Clone() => (Component)MemberwiseClone();
 }
