@@ -22,8 +22,6 @@ internal class NeighbourBasedModelVariantFactory {
     /// </summary>
     public GameObject Create(string modelPath, BuildingModel parent) {
         GameObject asset = _assetLoader.Load<GameObject>(modelPath);
-        GameObject instantiate =
-            _templateInstantiator.Instantiate(asset, parent.FinishedModel.transform);
-        return instantiate;
+        return _templateInstantiator.Instantiate(asset, parent.FinishedModel.transform);
     }
 }
