@@ -56,10 +56,10 @@ internal class NeighbourBasedModelVariantSelector : BaseComponent,
         ReadOnlyList<NeighbourBasedModelVariantSpec> variantSpecs =
             _neighbourBasedModelVariantProviderSpec.VariantSpecs;
         foreach (NeighbourBasedModelVariantSpec variantSpec in variantSpecs) {
-            GameObject gameObject = _neighbourBasedModelVariantFactory.Create(variantSpec.ModelPath,
+            GameObject variant = _neighbourBasedModelVariantFactory.Create(variantSpec.ModelPath,
                 buildingModel);
-            _variantSpecToModelMap[variantSpec] = gameObject;
-            gameObject.SetActive(false);
+            _variantSpecToModelMap[variantSpec] = variant;
+            variant.SetActive(false);
         }
 
         _defaultVariant = _neighbourBasedModelVariantFactory.Create(
