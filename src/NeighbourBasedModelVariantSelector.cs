@@ -106,12 +106,12 @@ internal class NeighbourBasedModelVariantSelector : BaseComponent,
     private bool ValidateVariant(Vector3Int coordinates,
         IEnumerable<NeighbourBasedModelVariantRule> rules) {
         foreach (NeighbourBasedModelVariantRule rule in rules) {
-            PrefabSpec bottomObjectComponentAt =
+            PrefabSpec prefabSpec =
                 _blockService.GetBottomObjectComponentAt<PrefabSpec>(coordinates + rule.Offset);
             // Fails when the cell is empty or its bottom object has no PrefabSpec, or its name is
             // not listed.
-            if (!bottomObjectComponentAt || !rule.PrefabNames
-                                              .Contains(bottomObjectComponentAt.Name)) {
+            if (!prefabSpec || !rule.PrefabNames
+                                 .Contains(prefabSpec.Name)) {
                 return false;
             }
         }
